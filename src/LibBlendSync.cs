@@ -1,0 +1,259 @@
+using System;
+using MgtLog;
+using System.Windows.Forms;
+using System.IO;
+using System.Diagnostics;
+using System.Data;
+using System.Data.SqlClient;
+using System.Net;
+
+namespace BlendSync
+{
+
+    /// <summary>
+    /// Used to hold a generic LogDetail instance
+    /// </summary>
+    partial class LogDetail1
+    {
+
+        /// <summary>
+        /// The file to log the information in.
+        /// </summary>
+        private string logFile;
+
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LogDetail1"/> class.
+        /// </summary>
+        /// <param name="strFileName">Name of the STR file.</param>
+        public LogDetail1(string strFileName)
+        {
+            logFile = strFileName;
+            if (!File.Exists(logFile))
+            {
+                File.CreateText(logFile).Dispose();
+            }
+
+        }
+        /// <summary>
+        /// Opens the file for appending and writes the string given, to the end
+        /// of the log.
+        /// </summary>
+        public void WriteErrorLog(string strToWrite)
+        {
+            try
+            {
+                using (StreamWriter logWriter = File.AppendText(logFile))
+                {
+                    WriteLogEntry(strToWrite, logWriter);
+                }
+            }
+            catch (IOException)
+            {
+            }
+
+
+        }
+        /// <summary>
+        /// Returns the log of the file currently being used.
+        /// </summary>
+        public string ViewLog()
+        {
+            using (StreamReader logReader = File.OpenText(logFile))
+            {
+                string sLogRead = logReader.ReadToEnd();
+                return sLogRead;
+            }
+        }
+        /// <summary>
+        /// Counts the lines in the log for working with application-specific
+        /// backup methods
+        /// </summary>
+        public int CountLogRecords()
+        {
+            using (StreamReader logReader = new StreamReader(logFile))
+            {
+                int iLines = 0;
+                while (logReader.ReadLine() != null)
+                {
+                    iLines++;
+                }
+                return iLines;
+            }
+        }	
+    }
+
+public partial class FormBlendSync : Form
+{
+#region "Defination Section"
+public string Con;
+public string AppVers;
+public string VersDate;
+public string pMainPath;
+public string pKillApp;
+public string mFileName;
+public string MachineID;
+public string IPAddress;
+    IniFile iMainP001;
+    IniFile iMainM002;
+WebClient MywebClient;         //Used to access WebResource and download file from internet
+Stopwatch sw = new Stopwatch();  //Used to calulate time taken to download file
+LogDetail objlog = new LogDetail(Application.StartupPath + "");
+string F_SettingPath;
+string F_VideoStr;
+string F_DriveL;
+string F_DDrive;
+string F_DDrivePath;
+SqlConnection cn;
+SqlCommand cmd;
+Links objLink = new Links();
+#endregion
+
+private System.ComponentModel.IContainer components;
+private ProgressBar progressBar1;
+private Label label1;
+private SplitContainer splitContainer1;
+private Button button1;
+private Label label2;
+private Panel panel3;
+private Panel panel2;
+private Panel panel1;
+private Panel panel4;
+private Button button2;
+private SmoothProgressBar.SmoothProgressBar smoothProgressBar1;
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null)) { components.Dispose(); }
+        base.Dispose(disposing);
+    }
+#region "Functions"
+
+private void FormLoad(object sender, EventArgs e)
+{
+	try
+	{
+	XmlConnData cndata = new XmlConnData("DataConnection", true);
+	cndata.XUserID("ess2@");
+	cndata.XPWD("BoaM7VS13@ess");
+	LibBlendSync.MyData.SetXmlConn(cndata);
+	cn = new SqlConnection(Con);
+	this.Text = base.ProductName;
+	P_Settings();
+	}
+	catch
+	{
+		Application.Exit();
+	}
+}
+
+public void WriteFileP001(string xVal)
+{
+	iMainM002 = new IniFile(F_DDrive + "");
+	iMainM002.IniWriteValue("", "", xVal);
+	objlog.WriteErrorLog("" + xVal);
+}
+
+public string ReadFileP001()
+{
+	iMainM002 = new IniFile(F_DDrive + "");
+	return iMainM002.IniV("", "", 200, "");
+}
+
+public static int CompareVersion(string xVers1, string xVers2)
+{
+	double dVers1 = Convert.ToDouble(xVers1.Replace("", "").Trim());
+	double dVers2 = Convert.ToDouble(xVers2.Replace("", "").Trim());
+	if (dVers1 > dVers2) return 1;
+	if (dVers1 < dVers2) return -1;
+	return 0;
+}
+
+public static int CompareVersionNumber(string xL, string xVers)
+{
+	double dVers1 = Convert.ToDouble(xL);
+	double dVers2 = Convert.ToDouble(xVers.Replace("", "").Trim());
+	if (dVers1 > dVers2) return 1;
+	if (dVers1 < dVers2) return -1;
+	return 0;
+}
+
+private void FormBlendSync_Resize(object sender, EventArgs e)
+{
+}
+
+private void FormBlendSync_FormClosing(object sender, FormClosingEventArgs e)
+{
+}
+
+private void notifyIcon1_DoubleClick(object sender, EventArgs e)
+{
+	this.WindowState = FormWindowState.Normal;
+	this.ShowInTaskbar = true;
+	notifyIcon1.Visible = false;
+}
+
+private void button1_Click(object sender, EventArgs e)
+{
+	if (this.InvokeRequired)
+		this.Invoke(new MethodInvoker(delegate { this.Close(); }));
+	else
+		this.Close();
+}
+
+private void label1_Click(object sender, EventArgs e)
+{
+}
+
+private void button1_Enter(object sender, EventArgs e)
+{
+	Button btn = sender as Button;
+	btn.FlatAppearance.BorderSize = 1;
+}
+
+private void button1_Leave(object sender, EventArgs e)
+{
+	Button btn = sender as Button;
+	btn.FlatAppearance.BorderSize = 0;
+}
+
+private DataSet GetData(string strQuery)
+{
+	DataSet dsReturn = new DataSet();
+	SqlDataAdapter adp = new SqlDataAdapter();
+	if (cn.State == ConnectionState.Open) cn.Close();
+	cn.Open();
+	cmd = new SqlCommand(strQuery, cn);
+	if (cn.State == ConnectionState.Open) cn.Close();
+	cn.Open();
+	cmd.CommandTimeout = 800;
+	adp.SelectCommand = cmd;
+	adp.Fill(dsReturn);
+	return dsReturn;
+}
+
+private void ShowMessage(string xMsg)
+{
+	ShowMessage(xMsg, "");
+}
+
+private void P_Settings()
+{
+	objLink.Init(VersDate);
+	smoothProgressBar1.Minimum = progressBar1.Minimum = 0;
+	smoothProgressBar1.Maximum = progressBar1.Maximum = 100;
+	RefreshStatus();
+	LoadSettings();
+	smoothProgressBar1.Value = progressBar1.Value = 10;
+	CheckUpdates();
+	smoothProgressBar1.Value = progressBar1.Value = 20;
+	StartSync();
+}
+
+private void timer1_Tick(object sender, EventArgs e)
+{
+	RefreshStatus();
+}
+#endregion
+}
+}

@@ -1,0 +1,129 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+
+namespace BlendSync
+{
+public partial class frmDownloadSupport : Form
+{
+#region "Defination Section"
+WebClient MywebClient;         //Used to access WebResource and download file from internet
+Stopwatch sw = new Stopwatch();  //Used to calulate time taken to download file
+
+public string URl = "";
+public string N_App = "";
+string N_Drive;
+
+#endregion
+
+private IContainer components = null;
+private Label labelDownloaded;
+private Label labelPerc;
+private Label label1;
+private ProgressBar progressBar1;
+private SplitContainer splitContainer1;
+private Button button1;
+private Label label2;
+private Panel panel3;
+private Panel panel2;
+private Panel panel1;
+private Panel panel4;
+private SmoothProgressBar.SmoothProgressBar smoothProgressBar1;
+
+public frmDownloadSupport()
+{
+InitializeComponent();
+}
+
+public void L_StartRemoteApp()
+{
+    try
+    {
+        bool flag = true;
+        if (Directory.Exists(N_Drive+""))
+        {
+            if (File.Exists(N_Drive+"\\" + N_App))
+            {
+                Process.Start(N_Drive+"\\" + N_App);
+                this.Close();
+            }
+            else
+            {
+                flag = false;
+            }
+        }
+        else
+        {
+            Directory.CreateDirectory(N_Drive+"");
+            flag = false;
+        }
+        if (!flag)
+        {
+            try
+            {
+                using (MywebClient = new WebClient())
+                {
+                    MywebClient.DownloadFileCompleted += new AsyncCompletedEventHandler(Completed);
+                    MywebClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(ProgressChanged);
+                    sw.Start();
+
+                    try
+                    {
+                        MywebClient.DownloadFileAsync(new Uri(URl + N_App), N_Drive+"\\" + N_App);
+                    }
+                    catch (Exception) { }
+                }
+            }
+            catch { }
+        }
+    }
+    catch { }
+}
+private void Completed(object sender, AsyncCompletedEventArgs e)
+{
+if (e.Error != null || e.Cancelled)
+{
+    try
+    {
+        if (File.Exists(N_Drive + "\\" + N_App))
+        {
+            File.Delete(N_Drive + "\\" + N_App);
+        }
+    }
+    catch { }
+    this.Close();
+    return;
+}
+Process.Start(N_Drive+"\\" + N_App);
+this.Close();
+}
+
+private void frmDownload_FormClosing(object sender, FormClosingEventArgs e)
+{
+Application.Exit();
+}
+
+private void button1_Click(object sender, EventArgs e)
+{
+	this.Close();
+}
+
+private void button1_Enter(object sender, EventArgs e)
+{
+    button1.FlatAppearance.BorderSize = 1;
+}
+
+private void button1_Leave(object sender, EventArgs e)
+{
+    button1.FlatAppearance.BorderSize = 0;
+}
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null)) { components.Dispose(); }
+        base.Dispose(disposing);
+    }
+}
+}
