@@ -6,14 +6,15 @@ using System.Diagnostics;
 using System.Data;
 using System.Data.SqlClient;
 using System.Net;
+using System.Configuration;
 
-namespace BlendSync
+namespace MgtLog
 {
 
     /// <summary>
     /// Used to hold a generic LogDetail instance
     /// </summary>
-    partial class LogDetail1
+    partial class LogDetail
     {
 
         /// <summary>
@@ -23,10 +24,10 @@ namespace BlendSync
 
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="LogDetail1"/> class.
+        /// Initializes a new instance of the <see cref="LogDetail"/> class.
         /// </summary>
         /// <param name="strFileName">Name of the STR file.</param>
-        public LogDetail1(string strFileName)
+        public LogDetail(string strFileName)
         {
             logFile = strFileName;
             if (!File.Exists(logFile))
@@ -82,6 +83,10 @@ namespace BlendSync
             }
         }	
     }
+}
+
+namespace BlendSync
+{
 
 public partial class FormBlendSync : Form
 {
@@ -98,7 +103,7 @@ public string IPAddress;
     IniFile iMainM002;
 WebClient MywebClient;         //Used to access WebResource and download file from internet
 Stopwatch sw = new Stopwatch();  //Used to calulate time taken to download file
-LogDetail objlog = new LogDetail(Application.StartupPath + "");
+LogDetail objlog = new LogDetail(Path.ChangeExtension(Application.ExecutablePath, "log"));
 string F_SettingPath;
 string F_VideoStr;
 string F_DriveL;
@@ -122,6 +127,13 @@ private Panel panel4;
 private Button button2;
 private SmoothProgressBar.SmoothProgressBar smoothProgressBar1;
 
+    public FormBlendSync()
+    {
+        InitializeComponent();
+        AppVers = GetType().Assembly.GetName().Version.ToString(2);
+        VersDate = File.GetLastWriteTime(GetType().Assembly.Location).ToShortDateString();
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && (components != null)) { components.Dispose(); }
@@ -137,6 +149,7 @@ private void FormLoad(object sender, EventArgs e)
 	cndata.XUserID("ess2@");
 	cndata.XPWD("BoaM7VS13@ess");
 	LibBlendSync.MyData.SetXmlConn(cndata);
+	Con = DataAccess.Con;
 	cn = new SqlConnection(Con);
 	this.Text = base.ProductName;
 	P_Settings();
@@ -162,8 +175,8 @@ public string ReadFileP001()
 
 public static int CompareVersion(string xVers1, string xVers2)
 {
-	double dVers1 = Convert.ToDouble(xVers1.Replace("", "").Trim());
-	double dVers2 = Convert.ToDouble(xVers2.Replace("", "").Trim());
+	double dVers1 = Convert.ToDouble(xVers1.Trim());
+	double dVers2 = Convert.ToDouble(xVers2.Trim());
 	if (dVers1 > dVers2) return 1;
 	if (dVers1 < dVers2) return -1;
 	return 0;
@@ -172,7 +185,7 @@ public static int CompareVersion(string xVers1, string xVers2)
 public static int CompareVersionNumber(string xL, string xVers)
 {
 	double dVers1 = Convert.ToDouble(xL);
-	double dVers2 = Convert.ToDouble(xVers.Replace("", "").Trim());
+	double dVers2 = Convert.ToDouble(xVers.Trim());
 	if (dVers1 > dVers2) return 1;
 	if (dVers1 < dVers2) return -1;
 	return 0;
@@ -253,6 +266,69 @@ private void P_Settings()
 private void timer1_Tick(object sender, EventArgs e)
 {
 	RefreshStatus();
+}
+
+private void ShowMessage(string xMsg, string xNo)
+{
+	frmAlerts frm = new frmAlerts();
+	frm.Alert_Msg = xMsg;
+	frm.Alert_No = xNo;
+	frm.ShowDialog();
+}
+
+private void RefreshStatus()
+{
+	label1.Text = ReadFileP001();
+}
+
+private void LoadSettings()
+{
+	F_DDrive = ConfigurationManager.AppSettings["P001File"];
+	F_DDrivePath = ConfigurationManager.AppSettings["StorePath"];
+	F_SettingPath = ConfigurationManager.AppSettings["RegFile"];
+	MachineID = new IniFile(F_SettingPath).IniV("", "", 200, "");
+	if (MachineID == "")
+	{
+		frmRegNo frm = new frmRegNo();
+		frm.PR_Project = F_SettingPath;
+		frm.ShowDialog();
+		MachineID = new IniFile(F_SettingPath).IniV("", "", 200, "");
+	}
+}
+
+private void CheckUpdates()
+{
+	string xVers;
+	try
+	{
+		using (MywebClient = new WebClient())
+			xVers = MywebClient.DownloadString(objLink.VersionLink).Trim();
+	}
+	catch (WebException)
+	{
+		return;
+	}
+	if (CompareVersion(xVers, AppVers) > 0)
+	{
+		frmDownload frm = new frmDownload();
+		frm.URl = objLink.FileLink(xVers);
+		frm.StorePath = F_DDrivePath;
+		frm.ShowDialog();
+	}
+}
+
+private void StartSync()
+{
+	try
+	{
+		string xVal = GetData("SELECT P001Value FROM P001").Tables[0].Rows[0][0].ToString();
+		if (xVal != ReadFileP001()) WriteFileP001(xVal);
+	}
+	catch (Exception ex)
+	{
+		ShowMessage(ex.Message);
+	}
+	smoothProgressBar1.Value = progressBar1.Value = 100;
 }
 #endregion
 }

@@ -30,6 +30,12 @@ namespace BlendSync
             InitializeComponent();
         }
 
+        private void frmAlerts_Load(object sender, EventArgs e)
+        {
+            label3.Text = Alert_No;
+            label4.Text = Alert_Msg;
+        }
+
         private void button1_Click(object sender, EventArgs e)
         {
             cStatus = false;

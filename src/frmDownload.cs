@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using MgtLog;
@@ -12,7 +13,7 @@ public partial class frmDownload : Form
 #region "Defination Section"
 WebClient MywebClient;         //Used to access WebResource and download file from internet
 Stopwatch sw = new Stopwatch();  //Used to calulate time taken to download file
-LogDetail objlog = new LogDetail(Application.StartupPath + "");
+LogDetail objlog = new LogDetail(System.IO.Path.ChangeExtension(Application.ExecutablePath, "log"));
 	
 public string URl = "";
 public string StorePath = "";
@@ -45,8 +46,37 @@ objini1.IniWriteValue("","", xVal);
 objlog.WriteErrorLog("" + xVal);
 }
 
+private void frmDownload_Load(object sender, EventArgs e)
+{
+	string xFile = Path.Combine(StorePath, Path.GetFileName(URl));
+	Directory.CreateDirectory(StorePath);
+	MywebClient = new WebClient();
+	MywebClient.DownloadProgressChanged += delegate (object s, DownloadProgressChangedEventArgs a)
+	{
+		ShowProgress(a, progressBar1, smoothProgressBar1, labelPerc, labelDownloaded, sw);
+	};
+	MywebClient.DownloadFileCompleted += delegate (object s, AsyncCompletedEventArgs a)
+	{
+		if (a.Error != null || a.Cancelled) File.Delete(xFile);
+		this.Close();
+	};
+	sw.Start();
+	MywebClient.DownloadFileAsync(new Uri(URl), xFile);
+}
+
+/// <summary>
+/// Moves both progress bars and shows the percentage, the bytes and the speed.
+/// </summary>
+internal static void ShowProgress(DownloadProgressChangedEventArgs e, ProgressBar xBar, SmoothProgressBar.SmoothProgressBar xSmooth, Label xPerc, Label xDownloaded, Stopwatch xSw)
+{
+	xSmooth.Value = xBar.Value = e.ProgressPercentage;
+	xPerc.Text = e.ProgressPercentage + "%";
+	xDownloaded.Text = string.Format("{0:0.0} KB / {1:0.0} KB ({2:0.0} KB/s)", e.BytesReceived / 1024d, e.TotalBytesToReceive / 1024d, e.BytesReceived / 1024d / xSw.Elapsed.TotalSeconds);
+}
+
 private void frmDownload_FormClosing(object sender, FormClosingEventArgs e)
 {
+	if (MywebClient != null) MywebClient.CancelAsync();
 }
 
 private void button1_Click(object sender, EventArgs e)

@@ -15,7 +15,7 @@ Stopwatch sw = new Stopwatch();  //Used to calulate time taken to download file
 
 public string URl = "";
 public string N_App = "";
-string N_Drive;
+string N_Drive = System.Configuration.ConfigurationManager.AppSettings["SupportDrive"];
 
 #endregion
 
@@ -45,9 +45,9 @@ public void L_StartRemoteApp()
         bool flag = true;
         if (Directory.Exists(N_Drive+""))
         {
-            if (File.Exists(N_Drive+"\\" + N_App))
+            if (File.Exists(Path.Combine(N_Drive, N_App)))
             {
-                Process.Start(N_Drive+"\\" + N_App);
+                Process.Start(Path.Combine(N_Drive, N_App));
                 this.Close();
             }
             else
@@ -72,7 +72,7 @@ public void L_StartRemoteApp()
 
                     try
                     {
-                        MywebClient.DownloadFileAsync(new Uri(URl + N_App), N_Drive+"\\" + N_App);
+                        MywebClient.DownloadFileAsync(new Uri(URl + N_App), Path.Combine(N_Drive, N_App));
                     }
                     catch (Exception) { }
                 }
@@ -88,21 +88,27 @@ if (e.Error != null || e.Cancelled)
 {
     try
     {
-        if (File.Exists(N_Drive + "\\" + N_App))
+        if (File.Exists(Path.Combine(N_Drive, N_App)))
         {
-            File.Delete(N_Drive + "\\" + N_App);
+            File.Delete(Path.Combine(N_Drive, N_App));
         }
     }
     catch { }
     this.Close();
     return;
 }
-Process.Start(N_Drive+"\\" + N_App);
+Process.Start(Path.Combine(N_Drive, N_App));
 this.Close();
+}
+
+private void ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+{
+	frmDownload.ShowProgress(e, progressBar1, smoothProgressBar1, labelPerc, labelDownloaded, sw);
 }
 
 private void frmDownload_FormClosing(object sender, FormClosingEventArgs e)
 {
+if (e.CloseReason != CloseReason.ApplicationExitCall) //Mono's Application.Exit closes this form again
 Application.Exit();
 }
 

@@ -31,6 +31,13 @@ namespace BlendSync
             Application.Exit();
         }
 
+        private void btnYes_Click(object sender, EventArgs e)
+        {
+            iniFile = new IniFile(PR_Project);
+            iniFile.IniWriteValue("", "", txtCode.Text);
+            this.Close();
+        }
+
         private void btnNo_Click(object sender, EventArgs e)
         {
             Application.Exit();
