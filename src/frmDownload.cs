@@ -13,7 +13,7 @@ public partial class frmDownload : Form
 #region "Defination Section"
 WebClient MywebClient;         //Used to access WebResource and download file from internet
 Stopwatch sw = new Stopwatch();  //Used to calulate time taken to download file
-LogDetail objlog = new LogDetail(System.IO.Path.ChangeExtension(Application.ExecutablePath, "log"));
+LogDetail objlog = new LogDetail(Path.ChangeExtension(Application.ExecutablePath, "log"));
 	
 public string URl = "";
 public string StorePath = "";
