@@ -10,6 +10,8 @@ namespace BlendSync
 {
 	public class MainWindowTests
 	{
+		static readonly string Downloads = ConfigurationManager.AppSettings["StorePath"];
+
 		static object Field(object xObj, string xName)
 		{
 			return xObj.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xObj);
@@ -34,7 +36,7 @@ namespace BlendSync
 		{
 			StoreRegNo();
 			File.Delete(ConfigurationManager.AppSettings["P001File"]);
-			if (Directory.Exists("Downloads")) Directory.Delete("Downloads", true);
+			if (Directory.Exists(Downloads)) Directory.Delete(Downloads, true);
 			LibBlendSync.MyData.SetXmlConn(new XmlConnData("DataConnection", true));
 			new DataAccess().executeQuery2("DELETE FROM P001", DataAccess.Con);
 			new DataAccess().executeQuery2("INSERT INTO P001 VALUES ('synced-1')", DataAccess.Con);
@@ -63,7 +65,7 @@ namespace BlendSync
 			using (FormBlendSync frm = Start("99"))
 			{
 				Assert.Equal("REG-1", frm.MachineID);
-				Assert.Equal("update", File.ReadAllText(Path.Combine("Downloads", "BlendSync.exe")));
+				Assert.Equal("update", File.ReadAllText(Path.Combine(Downloads, "BlendSync.exe")));
 				Assert.Equal("synced-1", frm.ReadFileP001());
 				Assert.EndsWith("synced-1", ((LogDetail)Field(frm, "objlog")).ViewLog().TrimEnd());
 				for (int i = 0; i < 15; i++, Thread.Sleep(100)) Application.DoEvents(); // timer1 refreshes the status
@@ -76,7 +78,7 @@ namespace BlendSync
 		{
 			using (FormBlendSync frm = Start(null))
 			{
-				Assert.False(Directory.Exists("Downloads"));
+				Assert.False(Directory.Exists(Downloads));
 				Assert.Equal("synced-1", frm.ReadFileP001());
 			}
 		}
