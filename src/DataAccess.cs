@@ -42,8 +42,8 @@ namespace BlendSync
                 cn.Close();
             cn.Open();
             adp.SelectCommand = cmd;
-            adp.Fill(dsReturn);
-            cn.Close();
+            try { adp.Fill(dsReturn); }
+            finally { cn.Close(); }
             return dsReturn;
         }
         public int executeQuery2(string strQuery, string xcon)
@@ -54,8 +54,8 @@ namespace BlendSync
             if (cn.State == ConnectionState.Open)
                 cn.Close();
             cn.Open();
-            result= cmd.ExecuteNonQuery();
-            cn.Close();
+            try { result= cmd.ExecuteNonQuery(); }
+            finally { cn.Close(); }
             return result;
         }
         #endregion

@@ -241,7 +241,8 @@ private DataSet GetData(string strQuery)
 	cn.Open();
 	cmd.CommandTimeout = 800;
 	adp.SelectCommand = cmd;
-	adp.Fill(dsReturn);
+	try { adp.Fill(dsReturn); }
+	finally { cn.Close(); }
 	return dsReturn;
 }
 

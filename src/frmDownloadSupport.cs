@@ -74,7 +74,7 @@ public void L_StartRemoteApp()
                     {
                         MywebClient.DownloadFileAsync(new Uri(URl + N_App), Path.Combine(N_Drive, N_App));
                     }
-                    catch (Exception) { }
+                    catch (Exception ex) { Completed(this, new AsyncCompletedEventArgs(ex, false, null)); }
                 }
             }
             catch { }
