@@ -39,7 +39,7 @@ namespace BlendSync
 		/// <summary>
 		/// The value of Key in Section, at most Size characters, or Default when there is none.
 		/// </summary>
-		public string IniV(string Section, string Key, int Size, string Default)
+		public string IniReadValue(string Section, string Key, int Size, string Default)
 		{
 			List<string> lines = ReadLines();
 			int i = FindKey(lines, Section, Key);

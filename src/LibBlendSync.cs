@@ -170,7 +170,7 @@ public void WriteFileP001(string xVal)
 public string ReadFileP001()
 {
 	iMainM002 = new IniFile(F_DDrive + "");
-	return iMainM002.IniV("", "", 200, "");
+	return iMainM002.IniReadValue("", "", 200, "");
 }
 
 public static int CompareVersion(string xVers1, string xVers2)
@@ -287,13 +287,13 @@ private void LoadSettings()
 	F_DDrive = ConfigurationManager.AppSettings["P001File"];
 	F_DDrivePath = ConfigurationManager.AppSettings["StorePath"];
 	F_SettingPath = ConfigurationManager.AppSettings["RegFile"];
-	MachineID = new IniFile(F_SettingPath).IniV("", "", 200, "");
+	MachineID = new IniFile(F_SettingPath).IniReadValue("", "", 200, "");
 	if (MachineID == "")
 	{
 		frmRegNo frm = new frmRegNo();
 		frm.PR_Project = F_SettingPath;
 		frm.ShowDialog();
-		MachineID = new IniFile(F_SettingPath).IniV("", "", 200, "");
+		MachineID = new IniFile(F_SettingPath).IniReadValue("", "", 200, "");
 	}
 }
 

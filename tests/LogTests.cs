@@ -21,12 +21,12 @@ namespace BlendSync
 		public void IniFile_RewritesOneValue_AndCutsAtSize()
 		{
 			IniFile ini = new IniFile(Path.GetTempFileName());
-			Assert.Equal("none", ini.IniV("", "", 200, "none"));
+			Assert.Equal("none", ini.IniReadValue("", "", 200, "none"));
 			ini.IniWriteValue("", "", "first");
 			ini.IniWriteValue("S", "K", "other");
 			ini.IniWriteValue("", "", "second");
-			Assert.Equal("second", ini.IniV("", "", 200, ""));
-			Assert.Equal("oth", ini.IniV("S", "K", 3, ""));
+			Assert.Equal("second", ini.IniReadValue("", "", 200, ""));
+			Assert.Equal("oth", ini.IniReadValue("S", "K", 3, ""));
 		}
 	}
 }
