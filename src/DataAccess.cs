@@ -46,7 +46,7 @@ namespace BlendSync
             finally { cn.Close(); }
             return dsReturn;
         }
-        public int executeQuery2(string strQuery, string xcon)
+        public int executeNonQuery(string strQuery, string xcon)
         {
             int result = 0;
             cn = new SqlConnection(xcon);

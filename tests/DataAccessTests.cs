@@ -11,9 +11,9 @@ namespace BlendSync
 		{
 			LibBlendSync.MyData.SetXmlConn(new XmlConnData("DataConnection", true));
 			DataAccess da = new DataAccess();
-			da.executeQuery2("DROP TABLE IF EXISTS DataAccessTest", DataAccess.Con);
-			da.executeQuery2("CREATE TABLE DataAccessTest (Id INT, Name NVARCHAR(50))", DataAccess.Con);
-			Assert.Equal(2, da.executeQuery2("INSERT INTO DataAccessTest VALUES (1, 'one'), (2, NULL)", DataAccess.Con));
+			da.executeNonQuery("DROP TABLE IF EXISTS DataAccessTest", DataAccess.Con);
+			da.executeNonQuery("CREATE TABLE DataAccessTest (Id INT, Name NVARCHAR(50))", DataAccess.Con);
+			Assert.Equal(2, da.executeNonQuery("INSERT INTO DataAccessTest VALUES (1, 'one'), (2, NULL)", DataAccess.Con));
 			DataTable t = da.executeQuery("SELECT Id, Name FROM DataAccessTest ORDER BY Id", DataAccess.Con).Tables[0];
 			Assert.Equal(2, t.Rows.Count);
 			Assert.Equal(1, System.Convert.ToInt32(t.Rows[0]["Id"]));

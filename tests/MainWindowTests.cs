@@ -38,8 +38,8 @@ namespace BlendSync
 			File.Delete(ConfigurationManager.AppSettings["P001File"]);
 			if (Directory.Exists(Downloads)) Directory.Delete(Downloads, true);
 			LibBlendSync.MyData.SetXmlConn(new XmlConnData("DataConnection", true));
-			new DataAccess().executeQuery2("DELETE FROM P001", DataAccess.Con);
-			new DataAccess().executeQuery2("INSERT INTO P001 VALUES ('synced-1')", DataAccess.Con);
+			new DataAccess().executeNonQuery("DELETE FROM P001", DataAccess.Con);
+			new DataAccess().executeNonQuery("INSERT INTO P001 VALUES ('synced-1')", DataAccess.Con);
 			SynchronizationContext.SetSynchronizationContext(null); // WinForms' own, not xunit's, as in the program
 			FormBlendSync frm = new FormBlendSync();
 			Web.Serve("version.txt", xServedVersion ?? frm.AppVers);
