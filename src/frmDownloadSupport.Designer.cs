@@ -22,7 +22,7 @@ namespace BlendSync
 			this.button1.Leave += this.button1_Leave;
 			this.ClientSize = new System.Drawing.Size(384, 127);
 			this.Controls.AddRange(new Control[] { this.labelPerc, this.labelDownloaded, this.progressBar1, this.smoothProgressBar1, this.button1 });
-			this.FormClosing += this.frmDownload_FormClosing;
+			this.FormClosing += this.frmDownloadSupport_FormClosing;
 			this.Text = "Download";
 		}
 	}

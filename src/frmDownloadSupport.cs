@@ -106,7 +106,7 @@ private void ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
 	frmDownload.ShowProgress(e, progressBar1, smoothProgressBar1, labelPerc, labelDownloaded, sw);
 }
 
-private void frmDownload_FormClosing(object sender, FormClosingEventArgs e)
+private void frmDownloadSupport_FormClosing(object sender, FormClosingEventArgs e)
 {
 if (e.CloseReason != CloseReason.ApplicationExitCall) //Mono's Application.Exit closes this form again
 Application.Exit();
