@@ -42,7 +42,7 @@ public void L_StartRemoteApp()
 {
     try
     {
-        bool flag = true;
+        bool appFound = true;
         if (Directory.Exists(N_Drive+""))
         {
             if (File.Exists(Path.Combine(N_Drive, N_App)))
@@ -52,15 +52,15 @@ public void L_StartRemoteApp()
             }
             else
             {
-                flag = false;
+                appFound = false;
             }
         }
         else
         {
             Directory.CreateDirectory(N_Drive+"");
-            flag = false;
+            appFound = false;
         }
-        if (!flag)
+        if (!appFound)
         {
             try
             {
