@@ -62,8 +62,7 @@ namespace MgtLog
         {
             using (StreamReader logReader = File.OpenText(logFile))
             {
-                string sLogRead = logReader.ReadToEnd();
-                return sLogRead;
+                return logReader.ReadToEnd();
             }
         }
         /// <summary>
